@@ -41,7 +41,7 @@ namespace Trader.Tests
 
         public string Output => output.ToString();
 
-        // runs on the window's thread, once the program waits for clicks
+        // runs on the window's thread
         public T On<T>(Func<T> read) => (T)Window.Invoke(read);
 
         public Dictionary<Point, string> Captions() => On(() => Window.Controls.OfType<Button>().ToDictionary(b => b.Location, b => b.Text));
@@ -60,6 +60,8 @@ namespace Trader.Tests
         {
             Window.Invoke(new Action(Window.Close));
             thread.Join();
+            // Mono sends the closed window's last requests to the X server with the next call
+            Application.DoEvents();
             Console.SetOut(console);
         }
     }
