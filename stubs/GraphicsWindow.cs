@@ -62,6 +62,7 @@ namespace Microsoft.SmallBasic.Library
         public static Primitive AddButton(Primitive caption, Primitive left, Primitive top)
         {
             var button = new Button { Name = "Button" + ++count, Text = caption.ToString(), Location = new Point((int)left.Number, (int)top.Number) };
+            // sized once to its caption: Mono measures an AutoSize button again when the program ends, and fails there
             button.Size = TextRenderer.MeasureText(button.Text, button.Font) + new Size(16, 8);
             button.Click += delegate
             {
