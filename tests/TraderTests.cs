@@ -179,6 +179,11 @@ namespace Trader.Tests
                     Assert.EndsWith("You don't have enough money\n", game.Output);
                     game.Click("Shop 1", "sell", item, "1");
                     Assert.EndsWith("You don't have enough " + item + "\n", game.Output);
+                    // a negative quantity would turn a buy into a sale and a sale into a buy
+                    game.Click("Shop 1", "buy", item, "-1");
+                    Assert.EndsWith("You don't have enough money\n", game.Output);
+                    game.Click("Shop 1", "sell", item, "-1");
+                    Assert.EndsWith("You don't have enough " + item + "\n", game.Output);
                 }
                 Assert.Equal(900, Money(game));
                 Assert.Equal(new[] { "Wood In Inventory: 0", "Iron In Inventory: 0", "Oil In Inventory: 0" }, Inventory(game));

@@ -262,7 +262,7 @@ internal sealed class _SmallBasicProgram
                 if ((itemofinterestbuy == "wood")) {
                     Microsoft.SmallBasic.Library.TextWindow.WriteLine("Please type in how much wood you want to buy");
                     numberbuy = Microsoft.SmallBasic.Library.TextWindow.ReadNumber();
-                    if ((money >= (woodprice * numberbuy))) {
+                    if (((numberbuy >= 0.0) && (money >= (woodprice * numberbuy)))) {
                         money = (money 
                                     - (woodprice * numberbuy));
                         invwood = (invwood + numberbuy);
@@ -288,7 +288,7 @@ internal sealed class _SmallBasicProgram
                 if ((itemofinterestbuy == "iron")) {
                     Microsoft.SmallBasic.Library.TextWindow.WriteLine("Please type in how much iron you want to buy");
                     numberbuy = Microsoft.SmallBasic.Library.TextWindow.ReadNumber();
-                    if ((money >= (ironprice * numberbuy))) {
+                    if (((numberbuy >= 0.0) && (money >= (ironprice * numberbuy)))) {
                         money = (money 
                                     - (ironprice * numberbuy));
                         inviron = (inviron + numberbuy);
@@ -314,7 +314,7 @@ internal sealed class _SmallBasicProgram
                 if ((itemofinterestbuy == "oil")) {
                     Microsoft.SmallBasic.Library.TextWindow.WriteLine("Please type in how much oil you want to buy");
                     numberbuy = Microsoft.SmallBasic.Library.TextWindow.ReadNumber();
-                    if ((money >= (oilprice * numberbuy))) {
+                    if (((numberbuy >= 0.0) && (money >= (oilprice * numberbuy)))) {
                         money = (money 
                                     - (oilprice * numberbuy));
                         invoil = (invoil + numberbuy);
@@ -345,7 +345,7 @@ internal sealed class _SmallBasicProgram
                     if ((itemofinterestsell == "wood")) {
                         Microsoft.SmallBasic.Library.TextWindow.WriteLine("How much wood do you want to sell?");
                         numbersell = Microsoft.SmallBasic.Library.TextWindow.ReadNumber();
-                        if ((invwood >= numbersell)) {
+                        if (((numbersell >= 0.0) && (invwood >= numbersell))) {
                             invwood = (invwood - numbersell);
                             money = (money 
                                         + ((numbersell * woodprice) 
@@ -379,7 +379,7 @@ internal sealed class _SmallBasicProgram
                     if ((itemofinterestsell == "iron")) {
                         Microsoft.SmallBasic.Library.TextWindow.WriteLine("How much iron do you want to sell?");
                         numbersell = Microsoft.SmallBasic.Library.TextWindow.ReadNumber();
-                        if ((inviron >= numbersell)) {
+                        if (((numbersell >= 0.0) && (inviron >= numbersell))) {
                             inviron = (inviron - numbersell);
                             money = (money 
                                         + ((numbersell * ironprice) 
@@ -413,7 +413,7 @@ internal sealed class _SmallBasicProgram
                     if ((itemofinterestsell == "oil")) {
                         Microsoft.SmallBasic.Library.TextWindow.WriteLine("How much oil do you want to sell?");
                         numbersell = Microsoft.SmallBasic.Library.TextWindow.ReadNumber();
-                        if ((invoil >= numbersell)) {
+                        if (((numbersell >= 0.0) && (invoil >= numbersell))) {
                             invoil = (invoil - numbersell);
                             money = (money 
                                         + ((numbersell * oilprice) 

@@ -221,7 +221,7 @@ internal sealed class _SmallBasicProgram {
                 if (itemofinterestbuy == "wood") {
                     TextWindow.WriteLine("Please type in how much wood you want to buy");
                     numberbuy = TextWindow.ReadNumber();
-                    if (money >= woodprice * numberbuy) {
+                    if (numberbuy >= 0D && money >= woodprice * numberbuy) {
                         money = money - woodprice * numberbuy;
                         invwood = invwood + numberbuy;
                         TextWindow.WriteLine("Thank you for buying " + numberbuy + " wood");
@@ -265,7 +265,7 @@ internal sealed class _SmallBasicProgram {
                     if (itemofinterestbuy == "iron") {
                         TextWindow.WriteLine("Please type in how much iron you want to buy");
                         numberbuy = TextWindow.ReadNumber();
-                        if (money >= ironprice * numberbuy) {
+                        if (numberbuy >= 0D && money >= ironprice * numberbuy) {
                             money = money - ironprice * numberbuy;
                             inviron = inviron + numberbuy;
                             TextWindow.WriteLine("Thank you for buying " + numberbuy + " iron");
@@ -309,7 +309,7 @@ internal sealed class _SmallBasicProgram {
                         if (itemofinterestbuy == "oil") {
                             TextWindow.WriteLine("Please type in how much oil you want to buy");
                             numberbuy = TextWindow.ReadNumber();
-                            if (money >= oilprice * numberbuy) {
+                            if (numberbuy >= 0D && money >= oilprice * numberbuy) {
                                 money = money - oilprice * numberbuy;
                                 invoil = invoil + numberbuy;
                                 TextWindow.WriteLine("Thank you for buying " + numberbuy + " oil");
@@ -359,7 +359,7 @@ internal sealed class _SmallBasicProgram {
                     if (itemofinterestsell == "wood") {
                         TextWindow.WriteLine("How much wood do you want to sell?");
                         numbersell = TextWindow.ReadNumber();
-                        if (invwood >= numbersell) {
+                        if (numbersell >= 0D && invwood >= numbersell) {
                             invwood = invwood - numbersell;
                             money = money + ((numbersell * woodprice)-(numbersell *woodprice* taxwhich / 100));
                             TextWindow.WriteLine("Thank you for selling " + numbersell + " wood");
@@ -403,7 +403,7 @@ internal sealed class _SmallBasicProgram {
                         if (itemofinterestsell == "iron") {
                             TextWindow.WriteLine("How much iron do you want to sell?");
                             numbersell = TextWindow.ReadNumber();
-                            if (inviron >= numbersell) {
+                            if (numbersell >= 0D && inviron >= numbersell) {
                                 inviron = inviron - numbersell;
                                 money = money + ((numbersell * ironprice)-(numbersell *ironprice* taxwhich / 100));
                                 TextWindow.WriteLine("Thank you for selling " + numbersell + " iron");
@@ -447,7 +447,7 @@ internal sealed class _SmallBasicProgram {
                             if (itemofinterestsell == "oil") {
                                 TextWindow.WriteLine("How much oil do you want to sell?");
                                 numbersell = TextWindow.ReadNumber();
-                                if (invoil >= numbersell) {
+                                if (numbersell >= 0D && invoil >= numbersell) {
                                     invoil = invoil - numbersell;
                                     money = money + ((numbersell * oilprice)-(numbersell *oilprice* taxwhich / 100));
                                     TextWindow.WriteLine("Thank you for selling " + numbersell + " oil");
