@@ -11,7 +11,7 @@ using Xunit;
 
 namespace Trader.Tests
 {
-    // Each job of both programs, 001 and 002, as a player does it; 001 shows taxes with "%".
+    // Both programs, 001 and 002, played as a player plays them; 001 shows taxes with "%".
     public class TraderTests
     {
         private static readonly Point[] TaxPlaces = { new Point(550, 205), new Point(350, 275), new Point(400, 425), new Point(175, 275) };
